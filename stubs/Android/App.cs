@@ -117,10 +117,16 @@ namespace Android.Content.Res {
 			return resid == Android.Resource.Id.Home ? "home" : Field(resid).Name;
 		}
 
+		static FieldInfo[] _fields;
+
+		// Read once: the app's Resource class does not change while it runs.
 		internal static IEnumerable<FieldInfo> Fields() {
-			var app = AppDomain.CurrentDomain.GetAssemblies().First(a => a.IsDefined(typeof(ResourceDesignerAttribute)));
-			var table = app.GetType(app.GetCustomAttribute<ResourceDesignerAttribute>().FullName);
-			return table.GetNestedTypes().SelectMany(type => type.GetFields());
+			if (_fields == null) {
+				var app = AppDomain.CurrentDomain.GetAssemblies().First(a => a.IsDefined(typeof(ResourceDesignerAttribute)));
+				var table = app.GetType(app.GetCustomAttribute<ResourceDesignerAttribute>().FullName);
+				_fields = table.GetNestedTypes().SelectMany(type => type.GetFields()).ToArray();
+			}
+			return _fields;
 		}
 
 		static FieldInfo Field(int resid) { return Fields().First(f => (int)f.GetValue(null) == resid); }
