@@ -81,6 +81,7 @@ public class RuleTests {
 	[InlineData(14, 1, 22.4, "#689F38")]
 	[InlineData(57, 0, 30.0, "#C74B46")]
 	[InlineData(14, 0, 20.0, "#EBBF21")]
+	[InlineData(14, 1, 15.2, "#3F9FE0")]
 	[InlineData(40, 1, 18.0, "#3F9FE0")]
 	[InlineData(40, 1, 11.0, "#5161BC")]
 	public void BodyFatBands(int age, int gender, double bmi, string color) {

@@ -273,7 +273,7 @@ namespace BodyIndex.Classes {
 							white = medium;
 						else if (Percentage >= 12)
 							white = healthy;
-						else if (Percentage >= 12)
+						else if (Percentage >= 10)
 							white = low_health;
 						return white;
 					} else {
