@@ -48,9 +48,7 @@ namespace BodyIndex
 				html = sr.ReadToEnd ();
 			}
 
-			string postData = html ;
-
-			text.LoadData (postData, "text/html", "UTF-8");
+			text.LoadData (html, "text/html", "UTF-8");
 
 		}
 		public override bool OnOptionsItemSelected (IMenuItem item)
