@@ -52,9 +52,9 @@ namespace BodyIndex {
 
 			// Reads the whole bundled asset into memory before handing it to the web view; the
 			// path is relative to the app's assets folder.
-			using (Stream stristream = Context.Assets.Open(path))
-			using (StreamReader streader = new StreamReader(stristream)) {
-				content = streader.ReadToEnd();
+			using (Stream stream = Context.Assets.Open(path))
+			using (StreamReader reader = new StreamReader(stream)) {
+				content = reader.ReadToEnd();
 			}
 
 			webView.LoadData(content, "text/html", "UTF-8");
