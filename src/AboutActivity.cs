@@ -42,14 +42,14 @@ namespace BodyIndex
 			ChangeColor(Color.ParseColor(_themeColor));
 
 			WebView text = FindViewById<WebView>(Resource.Id.text);
-			string code;
+			string html;
 
 			using (StreamReader sr = new StreamReader(Application.Context.Assets.Open("Pages/About.html"))) {
-				code = sr.ReadToEnd ();
+				html = sr.ReadToEnd ();
 			}
 
 			text.Settings.JavaScriptEnabled = true;
-			text.LoadData (code  , "text/html", "UTF-8");
+			text.LoadData (html  , "text/html", "UTF-8");
 		}
 
 		public override bool OnOptionsItemSelected (IMenuItem item)
